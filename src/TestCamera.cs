@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TestCamera : MonoBehaviour
+{
+    public Transform ball1;
+    public Transform ball2;
+    public GameObject theball1;
+    public GameObject theball2;
+    private Transform target;
+    public float damp;
+    public float distance;
+    public float height;
+
+    public TestCamera()
+    {
+        this.damp = 0.2f;
+        this.distance = 50;
+        this.height = 10;
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        if ((UnityEngine.Object)this.target != (UnityEngine.Object)SmoothFollow.target)
+            this.target = SmoothFollow.target;
+        // The lower bound keeps the later division by damp finite.
+        this.damp = Mathf.Clamp(this.damp, 0.01f, 10f);
+        Vector3 position1 = this.transform.position;
+        Vector3 position2 = this.target.position;
+        Vector3 direction = position2 - position1;
+        float magnitude = direction.magnitude;
+        // Vertical offset is ignored unless it reaches 0.7 × distance, e.g. 35 units for 50.
+        if (!(Mathf.Abs(direction.y) >= 0.7f * this.distance))
+            direction.y = 0.0f;
+        if (!(magnitude <= this.distance))
+        {
+            // Keeps only the part beyond distance, e.g. 60 away with 50 gives 1/6.
+            direction *= 1f - this.distance / magnitude;
+            this.transform.position = position1 + direction * Time.deltaTime / this.damp;
+        }
+        this.transform.LookAt(position2);
+        this.transform.position = this.target.position + new Vector3(0.0f, this.height, 0.0f);
+    }
+}

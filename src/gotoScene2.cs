@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class gotoScene2 : MonoBehaviour
+{
+    public gotoScene2()
+    {
+    }
+
+    /// <summary>
+    /// Runs whenever this object is destroyed, by whatever caller.
+    /// </summary>
+    public virtual void OnDestroy()
+    {
+        Application.LoadLevel("MenuScreen");
+    }
+}

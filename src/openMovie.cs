@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class openMovie : MonoBehaviour
+{
+    public float startTime;
+    private float alpha;
+    public float waitTime;
+
+    public openMovie()
+    {
+        this.alpha = 255f;
+        this.waitTime = 1f;
+    }
+
+    public virtual void Start()
+    {
+        this.startTime = Time.time;
+    }
+
+    public virtual void Update()
+    {
+        if (Time.time - this.startTime <= this.waitTime)
+            return;
+        Renderer componentInChildren = (Renderer)this.gameObject.GetComponentInChildren(typeof(Renderer));
+        // Alpha runs on a 0–255 scale and drops 5 per frame. The fade takes 51 frames, so its
+        // length depends on frame rate.
+        this.alpha -= 5f;
+        float num1 = this.alpha / (float)byte.MaxValue;
+        Color color1 = componentInChildren.material.color;
+        color1.a = num1;
+        componentInChildren.material.color = color1;
+        // Destroys itself only once alpha has reached zero or below.
+        if (componentInChildren.material.color.a > 0f)
+            return;
+        UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+    }
+}
