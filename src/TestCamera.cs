@@ -28,6 +28,8 @@ public class TestCamera : MonoBehaviour
     {
         if ((UnityEngine.Object)this.target != (UnityEngine.Object)SmoothFollow.target)
             this.target = SmoothFollow.target;
+        if (!this.target)
+            return;
         // The lower bound keeps the later division by damp finite.
         this.damp = Mathf.Clamp(this.damp, 0.01f, 10f);
         Vector3 position1 = this.transform.position;
@@ -43,7 +45,7 @@ public class TestCamera : MonoBehaviour
             direction *= 1f - this.distance / magnitude;
             this.transform.position = position1 + direction * Time.deltaTime / this.damp;
         }
+        this.transform.position = new Vector3(this.transform.position.x, position2.y + this.height, this.transform.position.z);
         this.transform.LookAt(position2);
-        this.transform.position = this.target.position + new Vector3(0.0f, this.height, 0.0f);
     }
 }

@@ -147,12 +147,12 @@ public class Renderer : Component
 
 public class Material
 {
-    public Color color = new Color { r = 1f, g = 1f, b = 1f, a = 1f };
+    public Color color = new Color { a = 1f };
 }
 
 public struct Color
 {
-    public float r, g, b, a;
+    public float a;
 }
 
 public class AddComponentMenu : Attribute

@@ -69,17 +69,17 @@ public class JobTests
     }
 
     [Fact]
-    public void TestCameraClampsDampAndEndsAboveTheTarget()
+    public void TestCameraClampsDampAndStepsInAtItsHeight()
     {
         GameObject ball = new GameObject();
-        ball.transform.position = new Vector3(60f, 0f, 0f);
+        ball.transform.position = new Vector3(100f, 0f, 0f);
         SmoothFollow.target = ball.transform;
         TestCamera camera = new GameObject().AddComponent<TestCamera>();
         camera.damp = 0f;
-        Time.deltaTime = 0.001f;
+        Time.deltaTime = 0.01f;
         camera.Update();
         Assert.Equal(0.01f, camera.damp);
-        Assert.Equal(new Vector3(60f, 10f, 0f), camera.transform.position);
-        Assert.Equal(90f, camera.transform.eulerAngles.y, 3);
+        Assert.Equal(new Vector3(50f, 10f, 0f), camera.transform.position);
+        Assert.Equal(11.31f, camera.transform.eulerAngles.x, 2);
     }
 }
