@@ -62,7 +62,7 @@ public class SmoothFollow : MonoBehaviour
     public virtual void LateUpdate()
     {
         // A destroyed or unassigned target converts to false, so the camera stays put.
-        if (!(bool)(UnityEngine.Object)SmoothFollow.target)
+        if (!SmoothFollow.target)
             return;
         float y1 = SmoothFollow.target.eulerAngles.y;
         float num1 = SmoothFollow.target.position.y + this.height;

@@ -26,7 +26,7 @@ public class TestCamera : MonoBehaviour
 
     public virtual void Update()
     {
-        if ((UnityEngine.Object)this.target != (UnityEngine.Object)SmoothFollow.target)
+        if (this.target != SmoothFollow.target)
             this.target = SmoothFollow.target;
         if (!this.target)
             return;
