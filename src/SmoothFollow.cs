@@ -75,9 +75,8 @@ public class SmoothFollow : MonoBehaviour
         this.transform.position = SmoothFollow.target.position;
         // Places the camera distance units back along the damped yaw, then height replaces y.
         this.transform.position = this.transform.position - quaternion * Vector3.forward * this.distance;
-        float num4 = num3;
         Vector3 position1 = this.transform.position;
-        position1.y = num4;
+        position1.y = num3;
         this.transform.position = position1;
         this.transform.LookAt(SmoothFollow.target);
     }

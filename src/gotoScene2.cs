@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class gotoScene2 : MonoBehaviour
 {
-    public gotoScene2()
-    {
-    }
-
     /// <summary>
     /// Runs whenever this object is destroyed, by whatever caller.
     /// </summary>

@@ -27,9 +27,8 @@ public class openMovie : MonoBehaviour
         // Alpha runs on a 0–255 scale and drops 5 per frame. The fade takes 51 frames, so its
         // length depends on frame rate.
         this.alpha -= 5f;
-        float num1 = this.alpha / byte.MaxValue;
         Color color1 = componentInChildren.material.color;
-        color1.a = num1;
+        color1.a = this.alpha / byte.MaxValue;
         componentInChildren.material.color = color1;
         // Destroys itself only once alpha has reached zero or below.
         if (componentInChildren.material.color.a > 0f)
