@@ -64,20 +64,20 @@ public class SmoothFollow : MonoBehaviour
         // A destroyed or unassigned target converts to false, so the camera stays put.
         if (!SmoothFollow.target)
             return;
-        float y1 = SmoothFollow.target.eulerAngles.y;
-        float num1 = SmoothFollow.target.position.y + this.height;
-        float y2 = this.transform.eulerAngles.y;
-        float num2 = this.transform.position.y;
-        float y3 = Mathf.LerpAngle(y2, y1, this.rotationDamping * Time.deltaTime);
+        float wantedYaw = SmoothFollow.target.eulerAngles.y;
+        float wantedHeight = SmoothFollow.target.position.y + this.height;
+        float currentYaw = this.transform.eulerAngles.y;
+        float currentHeight = this.transform.position.y;
+        float dampedYaw = Mathf.LerpAngle(currentYaw, wantedYaw, this.rotationDamping * Time.deltaTime);
         // Eases a fraction of the gap each frame, e.g. 2 × 0.016 s = 3.2% at 60 fps.
-        float num3 = Mathf.Lerp(num2, num1, this.heightDamping * Time.deltaTime);
-        Quaternion quaternion = Quaternion.Euler(0.0f, y3, 0.0f);
+        float dampedHeight = Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * Time.deltaTime);
+        Quaternion rotation = Quaternion.Euler(0.0f, dampedYaw, 0.0f);
         this.transform.position = SmoothFollow.target.position;
         // Places the camera distance units back along the damped yaw, then height replaces y.
-        this.transform.position = this.transform.position - quaternion * Vector3.forward * this.distance;
-        Vector3 position1 = this.transform.position;
-        position1.y = num3;
-        this.transform.position = position1;
+        this.transform.position = this.transform.position - rotation * Vector3.forward * this.distance;
+        Vector3 position = this.transform.position;
+        position.y = dampedHeight;
+        this.transform.position = position;
         this.transform.LookAt(SmoothFollow.target);
     }
 }

@@ -32,9 +32,9 @@ public class TestCamera : MonoBehaviour
             return;
         // The lower bound keeps the later division by damp finite.
         this.damp = Mathf.Clamp(this.damp, 0.01f, 10f);
-        Vector3 position1 = this.transform.position;
-        Vector3 position2 = this.target.position;
-        Vector3 direction = position2 - position1;
+        Vector3 position = this.transform.position;
+        Vector3 targetPosition = this.target.position;
+        Vector3 direction = targetPosition - position;
         float magnitude = direction.magnitude;
         // Vertical offset is ignored unless it reaches 0.7 × distance, e.g. 35 units for 50.
         if (!(Mathf.Abs(direction.y) >= 0.7f * this.distance))
@@ -43,9 +43,9 @@ public class TestCamera : MonoBehaviour
         {
             // Keeps only the part beyond distance, e.g. 60 away with 50 gives 1/6.
             direction *= 1f - this.distance / magnitude;
-            this.transform.position = position1 + direction * Time.deltaTime / this.damp;
+            this.transform.position = position + direction * Time.deltaTime / this.damp;
         }
-        this.transform.position = new Vector3(this.transform.position.x, position2.y + this.height, this.transform.position.z);
-        this.transform.LookAt(position2);
+        this.transform.position = new Vector3(this.transform.position.x, targetPosition.y + this.height, this.transform.position.z);
+        this.transform.LookAt(targetPosition);
     }
 }

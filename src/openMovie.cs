@@ -23,15 +23,15 @@ public class openMovie : MonoBehaviour
     {
         if (Time.time - this.startTime <= this.waitTime)
             return;
-        Renderer componentInChildren = (Renderer)this.gameObject.GetComponentInChildren(typeof(Renderer));
+        Renderer renderer = (Renderer)this.gameObject.GetComponentInChildren(typeof(Renderer));
         // Alpha runs on a 0–255 scale and drops 5 per frame. The fade takes 51 frames, so its
         // length depends on frame rate.
         this.alpha -= 5f;
-        Color color1 = componentInChildren.material.color;
-        color1.a = this.alpha / byte.MaxValue;
-        componentInChildren.material.color = color1;
+        Color color = renderer.material.color;
+        color.a = this.alpha / byte.MaxValue;
+        renderer.material.color = color;
         // Destroys itself only once alpha has reached zero or below.
-        if (componentInChildren.material.color.a > 0f)
+        if (renderer.material.color.a > 0f)
             return;
         UnityEngine.Object.Destroy(this.gameObject);
     }
